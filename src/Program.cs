@@ -83,14 +83,15 @@ namespace GestionBDE_AP6
                             else
                             {
                                 Console.Write("Veuillez entrer le nombre de sweats à rajouter : ");
-                                int ajoutS = int.Parse(Console.ReadLine());
-                                // Re-asking until the amount is positive keeps the count from
-                                // going negative here; a zero would leave the product at 0 while
-                                // still printing a restock message.
+                                int.TryParse(Console.ReadLine().Trim(), out int ajoutS);
+                                // TryParse leaves 0 for text that is not a number, so it is asked
+                                // again like a zero or a negative amount, which would leave the
+                                // count unchanged or make it negative. Trim keeps the end of input
+                                // failing as in the menus instead of looping.
                                 while (ajoutS <= 0)
                                 {
                                     Console.WriteLine("Veuillez entrer une quantité supérieure à 0 :");
-                                    ajoutS = int.Parse(Console.ReadLine());
+                                    int.TryParse(Console.ReadLine().Trim(), out ajoutS);
                                  }    
                                 nbrSweat = nbrSweat + ajoutS;
 
@@ -117,12 +118,12 @@ namespace GestionBDE_AP6
                             else
                             {
                                 Console.Write("Veuillez entrer le nombre de mugs à rajouter : ");
-                                int ajoutM = int.Parse(Console.ReadLine());
+                                int.TryParse(Console.ReadLine().Trim(), out int ajoutM);
                                 // Même raisonnement pas au dessus sur Sweat
                                 while (ajoutM <= 0)
                                 {
                                     Console.WriteLine("Veuillez entrer une quantité supérieure à 0 :");
-                                    ajoutM = int.Parse(Console.ReadLine() );
+                                    int.TryParse(Console.ReadLine().Trim(), out ajoutM);
                                 }  
                                 nbrMugs = nbrMugs + ajoutM;
 
@@ -148,13 +149,13 @@ namespace GestionBDE_AP6
                             else
                             {
                                 Console.Write("Veuillez entrer le nombre de polos à rajouter : ");
-                                int ajoutP = int.Parse(Console.ReadLine());
+                                int.TryParse(Console.ReadLine().Trim(), out int ajoutP);
                             
 
                                 while (ajoutP <= 0)
                                 {
                                     Console.WriteLine("Veuillez entrer une quantité supérieure à 0 :");
-                                    ajoutP = int.Parse(Console.ReadLine());
+                                    int.TryParse(Console.ReadLine().Trim(), out ajoutP);
                                 }  
                                 
                                 
@@ -217,12 +218,12 @@ namespace GestionBDE_AP6
                             else
                             {
                                 Console.Write("Combien de sweats voulez-vous vendre ? : ");
-                                int quantiteVendueS = int.Parse(Console.ReadLine());
+                                int.TryParse(Console.ReadLine().Trim(), out int quantiteVendueS);
 
                                 while (quantiteVendueS <= 0)
                                 {
                                     Console.WriteLine("Veuillez saisir une quantité supérieure à 0 :");
-                                    quantiteVendueS = int.Parse(Console.ReadLine());
+                                    int.TryParse(Console.ReadLine().Trim(), out quantiteVendueS);
                                 }
           
                                 
@@ -240,14 +241,14 @@ namespace GestionBDE_AP6
                                     // The price is asked only after the quantity has passed the
                                     // stock check, so a refused sale never asks for one.
                                     Console.Write("Veuillez saisir le prix unitaire : ");
-                                    // decimal.Parse uses the current culture, so under French
+                                    // decimal.TryParse uses the current culture, so under French
                                     // settings the price is typed with a comma, as in "12,50", and
                                     // printed back the same way.
-                                    decimal prixSweat = decimal.Parse(Console.ReadLine());
+                                    decimal.TryParse(Console.ReadLine().Trim(), out decimal prixSweat);
                                     while (prixSweat <= 0)
                                     {
                                         Console.WriteLine("Veuillez saisir un prix supérieur à 0 :");
-                                        prixSweat = decimal.Parse(Console.ReadLine());
+                                        decimal.TryParse(Console.ReadLine().Trim(), out prixSweat);
                                     }
 
 
@@ -286,13 +287,13 @@ namespace GestionBDE_AP6
                             else
                             {
                                 Console.Write("Combien de mugs voulez-vous vendre ? : ");
-                                int quantiteVendueM = int.Parse(Console.ReadLine());
+                                int.TryParse(Console.ReadLine().Trim(), out int quantiteVendueM);
 
                                 while (quantiteVendueM <= 0)
                                 {
 
                                     Console.WriteLine("Veuillez saisir une quantité supérieure à 0 :");
-                                    quantiteVendueM = int.Parse(Console.ReadLine());
+                                    int.TryParse(Console.ReadLine().Trim(), out quantiteVendueM);
                                 }
                             
 
@@ -305,12 +306,12 @@ namespace GestionBDE_AP6
                                 {
 
                                     Console.Write("Veuillez saisir le prix unitaire : ");
-                                    decimal prixMug = decimal.Parse(Console.ReadLine());
+                                    decimal.TryParse(Console.ReadLine().Trim(), out decimal prixMug);
 
                                     while (prixMug <= 0)
                                     {
                                         Console.WriteLine("Veuillez saisir un prix supérieur à 0 :");
-                                        prixMug = decimal.Parse(Console.ReadLine());
+                                        decimal.TryParse(Console.ReadLine().Trim(), out prixMug);
                                     }
 
                                     // Multiplying an int by a decimal already yields a decimal, so
@@ -343,13 +344,13 @@ namespace GestionBDE_AP6
                             else
                             {
                                 Console.Write("Combien de polos voulez-vous vendre ? : ");
-                                int quantiteVendueP = int.Parse(Console.ReadLine());
+                                int.TryParse(Console.ReadLine().Trim(), out int quantiteVendueP);
 
                                 while (quantiteVendueP <= 0)
                                 {
 
                                     Console.WriteLine("Veuillez saisir une quantité supérieure à 0 :");
-                                    quantiteVendueP = int.Parse(Console.ReadLine());
+                                    int.TryParse(Console.ReadLine().Trim(), out quantiteVendueP);
                                 }
                                
                                 if (quantiteVendueP > nbrPolos)
@@ -362,11 +363,11 @@ namespace GestionBDE_AP6
 
 
                                     Console.Write("Veuillez saisir le prix unitaire : ");
-                                    decimal prixPolo = decimal.Parse(Console.ReadLine());
+                                    decimal.TryParse(Console.ReadLine().Trim(), out decimal prixPolo);
                                     while (prixPolo <= 0 )
                                     {
                                         Console.WriteLine("Veuillez saisir un prix supérieur à 0 :");
-                                        prixPolo = decimal.Parse(Console.ReadLine()); 
+                                        decimal.TryParse(Console.ReadLine().Trim(), out prixPolo); 
                                     }
                                     //multiplication de la quantité vendue et du prix unitaire pour avoir le total de vente
                                     decimal totalPolo = (decimal) (quantiteVendueP * prixPolo);

@@ -49,12 +49,12 @@ namespace GestionBDE_AP6.Tests
         }
 
         [Fact]
-        public void AddStock_AsksAgainForBadQuantityOrLetter_AndRefusesWhileStockRemains()
+        public void AddStock_AsksAgainForBadOrNonNumericQuantityOrLetter_AndRefusesWhileStockRemains()
         {
-            string output = Run("AP", "S", "0", "1", "", "M", "0", "1", "", "P", "0", "1", "",
+            string output = Run("AP", "S", "abc", "1", "", "M", "0", "", "1", "", "P", "0", "1", "",
                 "S", "", "M", "", "P", "", "X", "Q", "Q");
 
-            Assert.Equal(3, Count(output, "Veuillez entrer une quantité supérieure à 0 :"));
+            Assert.Equal(4, Count(output, "Veuillez entrer une quantité supérieure à 0 :"));
             Assert.Equal(3, Count(output, "Vous ne pouvez pas ajouter de produits, il reste du stock."));
             Assert.Equal(1, Count(output, "Option invalide."));
             Assert.Contains("Total des produits mis en stock : 3", output);
@@ -75,21 +75,21 @@ namespace GestionBDE_AP6.Tests
         }
 
         [Fact]
-        public void Sell_RefusesEmptyStockOrTooLargeQuantity_AndAsksAgainForBadQuantityOrPrice()
+        public void Sell_RefusesEmptyStockOrTooLargeQuantity_AndAsksAgainForBadOrNonNumericQuantityOrPrice()
         {
             string output = Run("VP", "S", "", "M", "", "P", "", "X", "Q",
                 "AP", "S", "5", "", "M", "5", "", "P", "5", "", "Q",
-                "VP", "S", "0", "6", "", "M", "0", "6", "", "P", "0", "6", "",
-                "S", "1", "0", "2", "", "M", "1", "0", "2", "", "P", "1", "0", "2", "", "Q", "Q");
+                "VP", "S", "x", "6", "", "M", "0", "", "6", "", "P", "0", "6", "",
+                "S", "1", "12.50", "2", "", "M", "1", "0", "abc", "2", "", "P", "1", "0", "2", "", "Q", "Q");
 
             Assert.Contains("Impossible de vendre, il ne reste actuellement aucun sweat !", output);
             Assert.Contains("Impossible de vendre, rupture de stock complète sur les mugs !", output);
             Assert.Contains("Impossible de vendre, rupture de stock complète sur les polos !", output);
             Assert.Equal(1, Count(output, "Option invalide."));
-            Assert.Equal(3, Count(output, "Veuillez saisir une quantité supérieure à 0 :"));
+            Assert.Equal(4, Count(output, "Veuillez saisir une quantité supérieure à 0 :"));
             Assert.Equal(3, Count(output, "La quantité demandée est trop grande, il ne reste actuellement que 5."));
             Assert.Equal(3, Count(output, "Veuillez saisir le prix unitaire : "));
-            Assert.Equal(3, Count(output, "Veuillez saisir un prix supérieur à 0 :"));
+            Assert.Equal(4, Count(output, "Veuillez saisir un prix supérieur à 0 :"));
             Assert.Equal(3, Count(output, "Stock restant : 4"));
         }
 
