@@ -252,10 +252,10 @@ namespace GestionBDE_AP6
                                     }
 
 
-                                    // The int quantity is converted to decimal before multiplying,
+                                    // Multiplying the int quantity by the decimal price gives a decimal,
                                     // so cents are kept exactly: 3 sweats at 12,50 give 37,50
                                     // euros.
-                                    decimal totalSweat = (decimal)quantiteVendueS * prixSweat;
+                                    decimal totalSweat = quantiteVendueS * prixSweat;
 
                                     // The stock is reduced only once a valid price has been read,
                                     // so the summary below shows the count after the sale.
@@ -316,7 +316,7 @@ namespace GestionBDE_AP6
 
                                     // Multiplying an int by a decimal already yields a decimal, so
                                     // the total keeps its cents: 4 mugs at 6,25 give 25,00 euros.
-                                    decimal totalMug = (decimal)(quantiteVendueM * prixMug);
+                                    decimal totalMug = quantiteVendueM * prixMug;
 
                                     nbrMugs = nbrMugs - quantiteVendueM;
 
@@ -370,7 +370,7 @@ namespace GestionBDE_AP6
                                         decimal.TryParse(Console.ReadLine().Trim(), out prixPolo); 
                                     }
                                     //multiplication de la quantité vendue et du prix unitaire pour avoir le total de vente
-                                    decimal totalPolo = (decimal) (quantiteVendueP * prixPolo);
+                                    decimal totalPolo = quantiteVendueP * prixPolo;
 
                                     nbrPolos = nbrPolos - quantiteVendueP;
                                  // affichage d'un petit récapitulatif de la vente
